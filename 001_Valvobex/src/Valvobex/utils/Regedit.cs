@@ -1,0 +1,44 @@
+using Microsoft.Win32;
+
+namespace Valvobex.utils
+{
+  public class Regedit
+  {
+    private const string SUB_KEY = "SOFTWARE";
+
+    private static readonly RegistryKey HKML;
+
+    private static readonly RegistryKey SOFTWARE;
+
+    static Regedit()
+    {
+      HKML = Registry.CurrentUser;
+
+      SOFTWARE = HKML.OpenSubKey(SUB_KEY, true);
+    }
+
+    /// <summary>
+    /// 取得数据
+    /// </summary>
+    /// <param name="node"></param>
+    /// <param name="name"></param>
+    /// <returns></returns>
+    public static object GetData(string node, string name)
+    {
+      return SOFTWARE.OpenSubKey(node, true)?.GetValue(name);
+    }
+
+
+    /// <summary>
+    /// add item
+    /// </summary>
+    /// <param name="node">node</param>
+    /// <param name="name">key name</param>
+    /// <param name="value">value</param>
+    public static void AddItem(string node, string name, object value)
+    {
+      SOFTWARE.CreateSubKey(node)?.SetValue(name, value);
+      
+    }
+  }
+}

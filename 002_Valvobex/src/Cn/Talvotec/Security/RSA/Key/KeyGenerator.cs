@@ -1,0 +1,22 @@
+/*
+ * Creates a public/private key pair in the requested format, XML by default; all key work happens
+ * in the KeyPair constructor.
+ */
+using Cn.Talvotec.Security.RSA.Core;
+
+namespace Cn.Talvotec.Security.RSA.Key
+{
+    public class KeyGenerator
+    {
+        /// <summary>
+        /// 生成公钥私钥对
+        /// </summary>
+        /// <param name="format">密钥格式，默认为XML</param>
+        /// <returns>公钥私钥对</returns>
+        public static KeyPair GenerateKeyPair(KeyFormat format = KeyFormat.XML)
+        {
+            KeyPair key = new KeyPair(format);
+            return key;
+        }
+    }
+}
