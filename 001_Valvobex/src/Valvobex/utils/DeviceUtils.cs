@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO.Ports;
 using System.Management;
-using Valvobex.controls.comset;
 using Valvobex.utils.vo;
 
 namespace Valvobex.utils

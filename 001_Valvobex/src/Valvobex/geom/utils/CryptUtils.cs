@@ -11,7 +11,7 @@ namespace Valvobex.geom.utils
         public static byte[] add8(byte[] bytes, int start, int len)
         {
             byte[] b = new byte[len + 1];
-            Array.Copy(bytes, 0, b, 0, len + start);
+            Array.Copy(bytes, 0, b, 0, len);
 
             byte sum = 0;
             for (int i = start; i < len; ++i)
@@ -23,7 +23,7 @@ namespace Valvobex.geom.utils
         public static byte[] add08(byte[] bytes, int start, int len)
         {
             byte[] b = new byte[len + 1];
-            Array.Copy(bytes, 0, b, 0, len + start);
+            Array.Copy(bytes, 0, b, 0, len);
 
             byte sum = 0;
             for (int i = start; i < len; ++i)
@@ -35,7 +35,7 @@ namespace Valvobex.geom.utils
         public static byte[] xor8(byte[] bytes, int start, int len)
         {
             byte[] b = new byte[len + 1];
-            Array.Copy(bytes, 0, b, 0, len + start);
+            Array.Copy(bytes, 0, b, 0, len);
 
             byte sum = 0;
             for (int i = start; i < len; ++i)
@@ -47,7 +47,7 @@ namespace Valvobex.geom.utils
         public static byte[] add16(byte[] bytes, int start, int len)
         {
             byte[] b = new byte[len + 2];
-            Array.Copy(bytes, 0, b, 0, len + start);
+            Array.Copy(bytes, 0, b, 0, len);
 
             int sum = 0;
             for (int i = start; i < len; ++i)
@@ -60,7 +60,7 @@ namespace Valvobex.geom.utils
         public static byte[] crc16(byte[] bytes, int start, int len)
         {
             byte[] b = new byte[len + 2];
-            Array.Copy(bytes, 0, b, 0, len + start);
+            Array.Copy(bytes, 0, b, 0, len);
 
             int sum = CRC16.calcCrc16(bytes, start, len);
             b[len] = (byte)(sum & 0xff);
@@ -72,7 +72,7 @@ namespace Valvobex.geom.utils
         public static byte[] crc16CCITT(byte[] bytes, int start, int len)
         {
             byte[] b = new byte[len + 2];
-            Array.Copy(bytes, 0, b, 0, len + start);
+            Array.Copy(bytes, 0, b, 0, len);
 
             int sum = Crc16CCITT.calc(bytes, start, len);
             b[len] = (byte)(sum & 0xff);
@@ -84,12 +84,12 @@ namespace Valvobex.geom.utils
         public static byte[] crc32(byte[] bytes, int start, int len)
         {
             byte[] b = new byte[len + 4];
-            Array.Copy(bytes, 0, b, 0, len + start);
+            Array.Copy(bytes, 0, b, 0, len);
 
             int i, j;
             long crc = 0xFFFFFFFF;
 
-            for (i = 0; i < len; i++)
+            for (i = start; i < len; i++)
             {
                 crc = crc ^ (bytes[i]);
                 for (j = 7; j >= 0; j--)
