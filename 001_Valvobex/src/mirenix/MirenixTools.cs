@@ -8,14 +8,13 @@ using System.Windows.Forms;
 using Valvobex.events;
 using Valvobex.system;
 using Valvobex.utils;
-using COMTool;
 using Sunny.UI;
 using mirenix.kl.utils;
 using mirenix.src.form;
 using evvivo;
 using evvivo.src.conf;
 using evvivo.src.form.about;
-using kl.Properties;
+using evvivo.Properties;
 using evvivo.src.form.setip;
 
 namespace mirenix

@@ -10,7 +10,7 @@ using Valvobex.utils;
 using System.IO;
 using evvivo.src.conf.save;
 using Valvobex.utils.json;
-using kl.Properties;
+using evvivo.Properties;
 using System.Threading;
 
 namespace evvivo.src.conf

@@ -1,4 +1,5 @@
 using Sunny.UI;
+using Valvobex;
 using System;
 using System.Collections;
 using System.Drawing;

@@ -1,3 +1,4 @@
+using Valvobex;
 using Valvobex.utils;
 using Valvobex.utils.json;
 using evvivo.src.conf;
