@@ -42,6 +42,17 @@ namespace Sunny.UI
         public UIStyle Style { get; set; }
         public Font TipsFont { get; set; }
         public Rectangle ZoomScaleRect { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            // Mono leaves out the text of a button lower than its font and 4 px margins; draw it then.
+            if (Height - 8 < Font.Height)
+            {
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+            }
+        }
     }
 
     public class UIComboBox : ComboBox
