@@ -75,9 +75,16 @@ public class SerialTests
             Assert.Equal(Encoding.UTF8.GetBytes("串口\r\n"), read(peer, 8));
             Ui.Get<UICheckBox>(panel, "cbAddHuiche").Checked = false;
 
+            Ui.Get<UIRichTextBox>(panel, "txtSend").Text = "cy";
+            Ui.Get<UITextBox>(panel, "txtinterval").Text = "100";
+            Ui.Get<UICheckBox>(panel, "cbCycle").Checked = true;
+            Assert.Equal(Encoding.UTF8.GetBytes("cycycy"), read(peer, 6));
+            Ui.Get<UICheckBox>(panel, "cbCycle").Checked = false;
+            Ui.Wait(() => false, 300);
+
             Ui.Get<UICheckBox>(panel, "cbShowHex").Checked = true;
             Ui.Wait(() => false, 300);
-            Assert.Equal("16", Ui.Get<UILabel>(panel, "txtsendnum").Text);
+            Assert.True(int.Parse(Ui.Get<UILabel>(panel, "txtsendnum").Text) >= 22);
             Assert.Contains("01 03 00 00 00 01 84 0A", Ui.Get<UIRichTextBox>(panel, "txtrecv").Text.ToUpper());
             Ui.Get<UICheckBox>(panel, "cbShowHex").Checked = false;
         }
@@ -202,6 +209,24 @@ public class SerialTests
         Assert.Contains("OK", Ui.Get<UIRichTextBox>(panel, "txtrecv").Text);
         File.Delete(path);
         close(tools, panel);
+    }
+
+    [Fact]
+    public void MenusOpenWindowsAndSetTopMost()
+    {
+        MirenixTools tools = new MirenixTools();
+        tools.Show();
+        int forms = Application.OpenForms.Count;
+        Ui.Call(tools, "serialToolStripMenuItem_Click");
+        Ui.Call(tools, "tcpUDPToolStripMenuItem_Click");
+        Assert.Equal(forms + 2, Application.OpenForms.Count);
+        Assert.IsType<evvivo.TcpTools>(Application.OpenForms[forms + 1]);
+        Ui.Call(tools, "topToolStripMenuItem_Click");
+        Assert.True(tools.TopMost);
+        foreach (Form f in Application.OpenForms.Cast<Form>().Skip(forms - 1).ToArray())
+        {
+            f.Hide();
+        }
     }
 
     [Fact]

@@ -278,6 +278,7 @@ namespace Valvobex.net.socket
             }
             catch (Exception e)
             {
+                _isConnecting = false;
                 _callback?.Invoke("connect error: " + e.Message);
                 Console.WriteLine("connect error: " + e.ToString());
                 return false;

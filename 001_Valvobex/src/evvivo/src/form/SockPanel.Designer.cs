@@ -83,7 +83,6 @@ namespace evvivo.src.form
             txtrecv.Font = new Font("微软雅黑", 9F);
             txtrecv.HideSelection = false;
             txtrecv.Location = new Point(4, 4);
-            txtrecv.Name = "txtrecv";
             txtrecv.ReadOnly = true;
             txtrecv.Size = new Size(688, 338);
             txtrecv.MouseDown += txt_MouseDown;
@@ -92,7 +91,6 @@ namespace evvivo.src.form
             btnclear.Cursor = Cursors.Hand;
             btnclear.Image = global::evvivo.Properties.Resources.clear;
             btnclear.Location = new Point(4, 346);
-            btnclear.Name = "btnclear";
             btnclear.Size = new Size(20, 20);
             btnclear.SizeMode = PictureBoxSizeMode.StretchImage;
             btnclear.Click += btnclear_Click;
@@ -101,7 +99,6 @@ namespace evvivo.src.form
             tips.Font = new Font("微软雅黑", 9F);
             tips.ForeColor = Color.OrangeRed;
             tips.Location = new Point(28, 346);
-            tips.Name = "tips";
             tips.Size = new Size(664, 20);
             tips.TextAlign = ContentAlignment.MiddleCenter;
             tips.Click += uiLinkLabel1_Click;
@@ -120,18 +117,15 @@ namespace evvivo.src.form
             gbSetting.Controls.Add(lbSaveRecv);
             gbSetting.Font = new Font("微软雅黑", 9F);
             gbSetting.Location = new Point(527, 4);
-            gbSetting.Name = "gbSetting";
             gbSetting.Size = new Size(165, 338);
             gbSetting.Text = "设置";
             gbSetting.Visible = false;
             // uiLabel7
             uiLabel7.Location = new Point(4, 22);
-            uiLabel7.Name = "uiLabel7";
             uiLabel7.Size = new Size(74, 20);
             uiLabel7.Text = "超时时间:";
             // txttimeout
             txttimeout.Location = new Point(78, 20);
-            txttimeout.Name = "txttimeout";
             txttimeout.Size = new Size(44, 22);
             txttimeout.Text = "50";
             txttimeout.Type = UITextBox.UIEditType.Integer;
@@ -139,38 +133,32 @@ namespace evvivo.src.form
             txttimeout.Leave += txttimeout_Leave;
             // uiLabel8
             uiLabel8.Location = new Point(124, 22);
-            uiLabel8.Name = "uiLabel8";
             uiLabel8.Size = new Size(30, 20);
             uiLabel8.Text = "ms";
             // cbAddHuiche
             cbAddHuiche.Location = new Point(4, 46);
-            cbAddHuiche.Name = "cbAddHuiche";
             cbAddHuiche.Size = new Size(157, 22);
             cbAddHuiche.Text = "发送加回车换行";
             cbAddHuiche.CheckedChanged += cbAddHuiche_CheckedChanged;
             // cbAddTime
             cbAddTime.Checked = true;
             cbAddTime.Location = new Point(4, 70);
-            cbAddTime.Name = "cbAddTime";
             cbAddTime.Size = new Size(157, 22);
             cbAddTime.Text = "显示加时间戳";
             cbAddTime.CheckedChanged += cbAddTime_CheckedChanged;
             // cbsendfile
-            cbsendfile.Location = new Point(4, 94);
-            cbsendfile.Name = "cbsendfile";
+            cbsendfile.Location = new Point(4, 95);
             cbsendfile.Size = new Size(112, 22);
             cbsendfile.Text = "发送文件...";
             cbsendfile.CheckedChanged += cbsendfile_CheckedChanged;
             // btnSendFile
-            btnSendFile.Location = new Point(116, 94);
-            btnSendFile.Name = "btnSendFile";
-            btnSendFile.Size = new Size(45, 22);
+            btnSendFile.Location = new Point(116, 93);
+            btnSendFile.Size = new Size(45, 26);
             btnSendFile.Style = UIStyle.Green;
             btnSendFile.Text = "发送";
             btnSendFile.Click += btnSendFile_Click;
             // uiTextBox1
-            uiTextBox1.Location = new Point(4, 118);
-            uiTextBox1.Name = "uiTextBox1";
+            uiTextBox1.Location = new Point(4, 122);
             uiTextBox1.ReadOnly = true;
             uiTextBox1.Size = new Size(157, 22);
             // uiGroupBox1
@@ -180,93 +168,78 @@ namespace evvivo.src.form
             uiGroupBox1.Controls.Add(cbJiaoyan);
             uiGroupBox1.Controls.Add(uiRadioButton2);
             uiGroupBox1.Controls.Add(rbJiaoyan);
-            uiGroupBox1.Location = new Point(1, 144);
-            uiGroupBox1.Name = "uiGroupBox1";
-            uiGroupBox1.Size = new Size(163, 98);
+            uiGroupBox1.Location = new Point(1, 148);
+            uiGroupBox1.Size = new Size(163, 102);
             uiGroupBox1.Text = "字节校验机制";
             // btnEdit
-            btnEdit.Location = new Point(121, 73);
-            btnEdit.Name = "btnEdit";
-            btnEdit.Size = new Size(40, 22);
+            btnEdit.Location = new Point(119, 72);
+            btnEdit.Size = new Size(42, 26);
             btnEdit.Style = UIStyle.Green;
             btnEdit.Text = "编辑";
             // txtbytepos
             txtbytepos.Location = new Point(32, 19);
             txtbytepos.Minimum = 1D;
-            txtbytepos.Name = "txtbytepos";
             txtbytepos.Size = new Size(28, 22);
             txtbytepos.Text = "1";
             txtbytepos.Type = UITextBox.UIEditType.Integer;
             // uiLabel14
             uiLabel14.Location = new Point(60, 21);
-            uiLabel14.Name = "uiLabel14";
             uiLabel14.Size = new Size(103, 20);
             uiLabel14.Text = "字节~末尾 加校验";
             // cbJiaoyan
             cbJiaoyan.DropDownStyle = UIDropDownStyle.DropDownList;
             cbJiaoyan.Items.AddRange(new object[] { "None", "ADD8", "0-ADD8", "ADD16", "XOR8", "CRC32", "CCITT-CRC16", "ModbusCRC16" });
             cbJiaoyan.Location = new Point(3, 44);
-            cbJiaoyan.Name = "cbJiaoyan";
             cbJiaoyan.Size = new Size(156, 24);
             cbJiaoyan.SelectedIndexChanged += cbJiaoyan_SelectedIndexChanged;
             // uiRadioButton2
-            uiRadioButton2.Location = new Point(2, 72);
-            uiRadioButton2.Name = "uiRadioButton2";
+            uiRadioButton2.Location = new Point(2, 73);
             uiRadioButton2.Size = new Size(117, 24);
             uiRadioButton2.Text = "自定义校验方式";
             // rbJiaoyan
             rbJiaoyan.Location = new Point(2, 18);
-            rbJiaoyan.Name = "rbJiaoyan";
             rbJiaoyan.Size = new Size(58, 24);
             rbJiaoyan.Text = "第";
             rbJiaoyan.CheckedChanged += rbJiaoyan_CheckedChanged;
             // btnManSend
-            btnManSend.Location = new Point(4, 248);
-            btnManSend.Name = "btnManSend";
-            btnManSend.Size = new Size(157, 24);
+            btnManSend.Location = new Point(4, 254);
+            btnManSend.Size = new Size(157, 26);
             btnManSend.Style = UIStyle.Green;
             btnManSend.Text = "自定义发送内容";
             btnManSend.Click += btnManSend_Click;
             // lbSaveRecv
-            lbSaveRecv.Location = new Point(4, 278);
-            lbSaveRecv.Name = "lbSaveRecv";
+            lbSaveRecv.Location = new Point(4, 286);
             lbSaveRecv.Size = new Size(157, 22);
             lbSaveRecv.Text = "保存接收数据";
-            lbSaveRecv.TextAlign = ContentAlignment.MiddleCenter;
             lbSaveRecv.Click += lbSaveRecv_Click;
             // cbType
             cbType.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             cbType.DropDownStyle = UIDropDownStyle.DropDownList;
             cbType.Items.AddRange(new object[] { "TCP客户端", "TCP服务器", "UDP", "UDP服务器" });
             cbType.Location = new Point(4, 372);
-            cbType.Name = "cbType";
             cbType.Size = new Size(120, 28);
             cbType.SelectedIndexChanged += cbType_SelectedIndexChanged;
             // uiLabel1
             uiLabel1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             uiLabel1.Location = new Point(128, 374);
-            uiLabel1.Name = "uiLabel1";
             uiLabel1.Size = new Size(66, 24);
             uiLabel1.Text = "远程IP:";
             uiLabel1.TextAlign = ContentAlignment.MiddleLeft;
             // txtIp
             txtIp.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             txtIp.Location = new Point(194, 373);
-            txtIp.Name = "txtIp";
             txtIp.Size = new Size(130, 26);
             txtIp.Text = "127.0.0.1";
             txtIp.TextChanged += txtIp_TextChanged;
             // uiLabel2
             uiLabel2.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             uiLabel2.Location = new Point(328, 374);
-            uiLabel2.Name = "uiLabel2";
             uiLabel2.Size = new Size(48, 24);
             uiLabel2.Text = "端口:";
             uiLabel2.TextAlign = ContentAlignment.MiddleLeft;
             // txtPort
             txtPort.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             txtPort.Location = new Point(376, 373);
-            txtPort.Name = "txtPort";
             txtPort.Size = new Size(60, 26);
             txtPort.Text = "8080";
             txtPort.Type = UITextBox.UIEditType.Integer;
@@ -275,7 +248,6 @@ namespace evvivo.src.form
             btnOpen.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             btnOpen.Cursor = Cursors.Hand;
             btnOpen.Location = new Point(442, 372);
-            btnOpen.Name = "btnOpen";
             btnOpen.Size = new Size(80, 28);
             btnOpen.Text = "打开";
             btnOpen.Click += btnOpen_Click;
@@ -283,7 +255,6 @@ namespace evvivo.src.form
             cbShowHex.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             cbShowHex.Font = new Font("微软雅黑", 9F);
             cbShowHex.Location = new Point(4, 404);
-            cbShowHex.Name = "cbShowHex";
             cbShowHex.Size = new Size(84, 26);
             cbShowHex.Text = "HEX显示";
             cbShowHex.CheckedChanged += cbShowHex_CheckedChanged;
@@ -291,7 +262,6 @@ namespace evvivo.src.form
             cbSendHex.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             cbSendHex.Font = new Font("微软雅黑", 9F);
             cbSendHex.Location = new Point(90, 404);
-            cbSendHex.Name = "cbSendHex";
             cbSendHex.Size = new Size(84, 26);
             cbSendHex.Text = "HEX发送";
             cbSendHex.CheckedChanged += cbSendHex_CheckedChanged;
@@ -299,7 +269,6 @@ namespace evvivo.src.form
             cbCycle.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             cbCycle.Font = new Font("微软雅黑", 9F);
             cbCycle.Location = new Point(176, 404);
-            cbCycle.Name = "cbCycle";
             cbCycle.Size = new Size(84, 26);
             cbCycle.Text = "循环发送";
             cbCycle.CheckedChanged += cbCycle_CheckedChanged;
@@ -307,7 +276,6 @@ namespace evvivo.src.form
             txtinterval.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             txtinterval.Font = new Font("微软雅黑", 9F);
             txtinterval.Location = new Point(262, 406);
-            txtinterval.Name = "txtinterval";
             txtinterval.Size = new Size(50, 22);
             txtinterval.Text = "300";
             txtinterval.Type = UITextBox.UIEditType.Integer;
@@ -316,14 +284,12 @@ namespace evvivo.src.form
             uiLabel3.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             uiLabel3.Font = new Font("微软雅黑", 9F);
             uiLabel3.Location = new Point(314, 407);
-            uiLabel3.Name = "uiLabel3";
             uiLabel3.Size = new Size(30, 20);
             uiLabel3.Text = "ms";
             // uiLinkLabel1
             uiLinkLabel1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             uiLinkLabel1.Font = new Font("微软雅黑", 9F);
             uiLinkLabel1.Location = new Point(350, 407);
-            uiLinkLabel1.Name = "uiLinkLabel1";
             uiLinkLabel1.Size = new Size(50, 20);
             uiLinkLabel1.Text = "更多";
             uiLinkLabel1.Click += uiLinkLabel1_Click;
@@ -331,7 +297,6 @@ namespace evvivo.src.form
             txtSend.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             txtSend.DetectUrls = false;
             txtSend.Location = new Point(4, 434);
-            txtSend.Name = "txtSend";
             txtSend.Size = new Size(614, 54);
             txtSend.MouseDown += txt_MouseDown;
             txtSend.TextChanged += txtSend_TextChanged;
@@ -339,7 +304,6 @@ namespace evvivo.src.form
             btnSend.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnSend.Cursor = Cursors.Hand;
             btnSend.Location = new Point(622, 434);
-            btnSend.Name = "btnSend";
             btnSend.Size = new Size(70, 54);
             btnSend.Text = "发送";
             btnSend.Click += btnSend_Click;
@@ -347,7 +311,6 @@ namespace evvivo.src.form
             uiLabel4.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             uiLabel4.Font = new Font("微软雅黑", 9F);
             uiLabel4.Location = new Point(2, 492);
-            uiLabel4.Name = "uiLabel4";
             uiLabel4.Size = new Size(40, 20);
             uiLabel4.Text = "发送:";
             // txtsendnum
@@ -355,14 +318,12 @@ namespace evvivo.src.form
             txtsendnum.BackColor = Color.Beige;
             txtsendnum.Font = new Font("微软雅黑", 9F);
             txtsendnum.Location = new Point(42, 492);
-            txtsendnum.Name = "txtsendnum";
             txtsendnum.Size = new Size(60, 20);
             txtsendnum.Text = "0";
             // uiLabel6
             uiLabel6.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             uiLabel6.Font = new Font("微软雅黑", 9F);
             uiLabel6.Location = new Point(106, 492);
-            uiLabel6.Name = "uiLabel6";
             uiLabel6.Size = new Size(40, 20);
             uiLabel6.Text = "接收:";
             // txtrecvnum
@@ -370,14 +331,12 @@ namespace evvivo.src.form
             txtrecvnum.BackColor = Color.Beige;
             txtrecvnum.Font = new Font("微软雅黑", 9F);
             txtrecvnum.Location = new Point(146, 492);
-            txtrecvnum.Name = "txtrecvnum";
             txtrecvnum.Size = new Size(60, 20);
             txtrecvnum.Text = "0";
             // uiLabel9
             uiLabel9.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             uiLabel9.Font = new Font("微软雅黑", 9F);
             uiLabel9.Location = new Point(210, 492);
-            uiLabel9.Name = "uiLabel9";
             uiLabel9.Size = new Size(40, 20);
             uiLabel9.Text = "状态:";
             // txtcomtips
@@ -385,11 +344,9 @@ namespace evvivo.src.form
             txtcomtips.BackColor = Color.Beige;
             txtcomtips.Font = new Font("微软雅黑", 9F);
             txtcomtips.Location = new Point(250, 492);
-            txtcomtips.Name = "txtcomtips";
             txtcomtips.Size = new Size(442, 20);
             // menuTxt
             menuTxt.Items.AddRange(new ToolStripItem[] { cutTToolStripMenuItem, copyToolStripMenuItem, parseToolStripMenuItem, delToolStripMenuItem, toolStripMenuItem2, saAToolStripMenuItem });
-            menuTxt.Name = "menuTxt";
             cutTToolStripMenuItem.Text = "剪切(&T)";
             cutTToolStripMenuItem.Click += cutTToolStripMenuItem_Click;
             copyToolStripMenuItem.Text = "复制(&C)";
@@ -434,7 +391,6 @@ namespace evvivo.src.form
             Controls.Add(txtcomtips);
             Font = new Font("微软雅黑", 10.5F);
             MinimumSize = new Size(444, 279);
-            Name = "SockPanel";
             Size = new Size(696, 514);
             Load += SockPanel_Load;
             gbSetting.ResumeLayout(false);

@@ -152,6 +152,7 @@ public class SerialPanel : UIUserControl, ISendServer
         timer2.Start();
         txttimeout.IntValue = _js.getInt("timeout");
         _rich.timeOut = txttimeout.IntValue;
+        txtinterval.IntValue = _js.getInt("cyclevalue");
         btnSendFile.Style = UIStyle.Green;
         btnEdit.Style = UIStyle.Green;
         btnManSend.Style = UIStyle.Green;

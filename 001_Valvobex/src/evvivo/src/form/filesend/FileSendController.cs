@@ -47,12 +47,13 @@ namespace evvivo.src.form.filesend
 
         private void sendThread(byte[] data)
         {
-            byte[] buf = new byte[1024];
             try
             {
-                for (int i = 0; i < data.Length && !_cancel; i += buf.Length)
+                // 每块用新数组：TCP 客户端只把数组放进发送队列，稍后才发
+                for (int i = 0; i < data.Length && !_cancel; i += 1024)
                 {
-                    int n = System.Math.Min(buf.Length, data.Length - i);
+                    int n = System.Math.Min(1024, data.Length - i);
+                    byte[] buf = new byte[n];
                     System.Array.Copy(data, i, buf, 0, n);
                     _sender.send(buf, n);
                     _server.addSend(n);
