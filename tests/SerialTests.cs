@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using evvivo.src.conf;
 using evvivo.src.form.filesend;
@@ -38,15 +37,6 @@ public class SerialTests
         return panel;
     }
 
-    static byte[] read(FileStream peer, int count)
-    {
-        byte[] buf = new byte[count];
-        int n = 0;
-        Task t = Task.Run(() => { while (n < count) n += peer.Read(buf, n, count - n); });
-        Ui.Wait(() => t.IsCompleted, 5000);
-        return buf.Take(n).ToArray();
-    }
-
     static void close(MirenixTools tools, SerialPanel panel)
     {
         panel.destroy();
@@ -65,20 +55,20 @@ public class SerialTests
             Ui.Get<UICheckBox>(panel, "cbSendHex").Checked = true;
             Ui.Get<UIRichTextBox>(panel, "txtSend").Text = "01 03 00 00 00 01";
             Ui.Call(panel, "btnSend_Click");
-            Assert.Equal(new byte[] { 1, 3, 0, 0, 0, 1, 0x84, 0x0A }, read(peer, 8));
+            Assert.Equal(new byte[] { 1, 3, 0, 0, 0, 1, 0x84, 0x0A }, Ui.Read(peer, 8));
 
             Ui.Get<UIComboBox>(panel, "cbJiaoyan").SelectedIndex = 0;
             Ui.Get<UICheckBox>(panel, "cbSendHex").Checked = false;
             Ui.Get<UICheckBox>(panel, "cbAddHuiche").Checked = true;
             Ui.Get<UIRichTextBox>(panel, "txtSend").Text = "串口";
             Ui.Call(panel, "btnSend_Click");
-            Assert.Equal(Encoding.UTF8.GetBytes("串口\r\n"), read(peer, 8));
+            Assert.Equal(Encoding.UTF8.GetBytes("串口\r\n"), Ui.Read(peer, 8));
             Ui.Get<UICheckBox>(panel, "cbAddHuiche").Checked = false;
 
             Ui.Get<UIRichTextBox>(panel, "txtSend").Text = "cy";
             Ui.Get<UITextBox>(panel, "txtinterval").Text = "100";
             Ui.Get<UICheckBox>(panel, "cbCycle").Checked = true;
-            Assert.Equal(Encoding.UTF8.GetBytes("cycycy"), read(peer, 6));
+            Assert.Equal(Encoding.UTF8.GetBytes("cycycy"), Ui.Read(peer, 6));
             Ui.Get<UICheckBox>(panel, "cbCycle").Checked = false;
             Ui.Wait(() => false, 300);
 
@@ -173,11 +163,11 @@ public class SerialTests
         Ui.Get<UIComboBox>(panel, "cbJiaoyan").SelectedIndex = 0;
         using (FileStream peer = new FileStream(Peer, FileMode.Open, FileAccess.ReadWrite))
         {
-            typeof(SerialPanel).GetField("_currentSendFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(panel, path);
+            Ui.Set(panel, "_currentSendFilePath", path);
             Ui.Call(panel, "btnSendFile_Click");
             FileSendController sending = Ui.Get<FileSendController>(panel, "_sendController");
             Assert.True(sending.IsSending);
-            Assert.Equal(file, read(peer, file.Length));
+            Assert.Equal(file, Ui.Read(peer, file.Length));
             Assert.True(Ui.Wait(() => !sending.IsSending));
             Ui.Wait(() => false, 300);
             Assert.Equal("1500", Ui.Get<UILabel>(panel, "txtsendnum").Text);

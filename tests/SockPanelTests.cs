@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using evvivo;
 using evvivo.src.conf;
@@ -56,30 +55,15 @@ public class SockPanelTests
         return Ui.Wait(() => text(panel, name).Contains(s));
     }
 
-    static T off<T>(Func<T> f)
-    {
-        Task<T> t = Task.Run(f);
-        Assert.True(Ui.Wait(() => t.IsCompleted), "timed out");
-        return t.Result;
-    }
-
     static string read(Stream s, int n)
     {
-        return Encoding.UTF8.GetString(off(() =>
-        {
-            byte[] buf = new byte[n];
-            for (int got = 0; got < n;)
-            {
-                got += s.Read(buf, got, n - got);
-            }
-            return buf;
-        }));
+        return Encoding.UTF8.GetString(Ui.Read(s, n));
     }
 
     static string recv(UdpClient u)
     {
         IPEndPoint from = null;
-        return Encoding.UTF8.GetString(off(() => u.Receive(ref from)));
+        return Encoding.UTF8.GetString(Ui.Off(() => u.Receive(ref from)));
     }
 
     static int freePort()
@@ -98,7 +82,7 @@ public class SockPanelTests
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         SockPanel panel = open(0, port, out TcpTools tools);
-        using (TcpClient peer = off(() => listener.AcceptTcpClient()))
+        using (TcpClient peer = Ui.Off(() => listener.AcceptTcpClient()))
         {
             NetworkStream s = peer.GetStream();
             Assert.True(shows(panel, "关闭", "btnOpen"));
@@ -116,18 +100,9 @@ public class SockPanelTests
             byte[] file = new byte[3000];
             new Random(1).NextBytes(file);
             File.WriteAllBytes(path, file);
-            typeof(SockPanel).GetField("_currentSendFilePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, path);
+            Ui.Set(panel, "_currentSendFilePath", path);
             Ui.Call(panel, "btnSendFile_Click");
-            byte[] got = off(() =>
-            {
-                byte[] buf = new byte[file.Length];
-                for (int n = 0; n < buf.Length;)
-                {
-                    n += s.Read(buf, n, buf.Length - n);
-                }
-                return buf;
-            });
-            Assert.Equal(file, got);
+            Assert.Equal(file, Ui.Read(s, file.Length));
             File.Delete(path);
             Assert.True(shows(panel, "3009", "txtsendnum"));
 
@@ -187,7 +162,7 @@ public class SockPanelTests
             Assert.StartsWith("连接已打开；本地端口：", text(panel, "txtcomtips"));
             send(panel, "u1");
             IPEndPoint from = null;
-            Assert.Equal("u1", Encoding.UTF8.GetString(off(() => peer.Receive(ref from))));
+            Assert.Equal("u1", Encoding.UTF8.GetString(Ui.Off(() => peer.Receive(ref from))));
             peer.Send(Encoding.UTF8.GetBytes("r1"), 2, from);
             Assert.True(shows(panel, "[127.0.0.1:" + port + "]\nr1"));
             close(tools, panel);

@@ -23,6 +23,11 @@ static class Ui
         throw new MissingFieldException(name);
     }
 
+    public static void Set(object o, string name, object value)
+    {
+        o.GetType().GetField(name, All).SetValue(o, value);
+    }
+
     public static object Call(object o, string name, params object[] args)
     {
         if (args.Length == 0) args = new object[] { null, EventArgs.Empty };
@@ -39,6 +44,32 @@ static class Ui
             System.Threading.Thread.Sleep(10);
         }
         return true;
+    }
+
+    /// <summary>
+    /// Runs a blocking call on another thread while the window messages go on.
+    /// </summary>
+    public static T Off<T>(Func<T> f)
+    {
+        System.Threading.Tasks.Task<T> t = System.Threading.Tasks.Task.Run(f);
+        Assert.True(Wait(() => t.IsCompleted), "timed out");
+        return t.Result;
+    }
+
+    /// <summary>
+    /// Reads exactly n bytes from a peer's stream.
+    /// </summary>
+    public static byte[] Read(System.IO.Stream s, int n)
+    {
+        return Off(() =>
+        {
+            byte[] buf = new byte[n];
+            for (int got = 0; got < n;)
+            {
+                got += s.Read(buf, got, n - got);
+            }
+            return buf;
+        });
     }
 
     /// <summary>
