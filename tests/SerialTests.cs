@@ -46,9 +46,17 @@ public class SerialTests
     [Fact]
     public void SendsHexAndTextWithTheCheckToThePort()
     {
+        DataConfig.serialFile.setBoolean("sendhex", false);
+        DataConfig.serialFile.setBoolean("addhuich", false);
         SerialPanel panel = openPanel(out MirenixTools tools);
         using (FileStream peer = new FileStream(Peer, FileMode.Open, FileAccess.ReadWrite))
         {
+            Ui.Get<UIRadioButton>(panel, "rbJiaoyan").Checked = true;
+            Ui.Get<UIComboBox>(panel, "cbJiaoyan").SelectedIndex = 0;
+            byte[] shown = Encoding.UTF8.GetBytes(Ui.Get<UIRichTextBox>(panel, "txtSend").Text);
+            Ui.Call(panel, "btnSend_Click");
+            Assert.Equal(shown, Ui.Read(peer, shown.Length));
+
             Ui.Get<UIRadioButton>(panel, "rbJiaoyan").Checked = true;
             Ui.Get<UITextBox>(panel, "txtbytepos").IntValue = 1;
             Ui.Get<UIComboBox>(panel, "cbJiaoyan").SelectedIndex = 7;
@@ -79,6 +87,36 @@ public class SerialTests
             Ui.Get<UICheckBox>(panel, "cbShowHex").Checked = false;
         }
         close(tools, panel);
+    }
+
+    [Fact]
+    public void ReceiveKeepsDataUntilTheHandlerTakesIt()
+    {
+        string got = null;
+        int calls = 0;
+        SerialBaseItem item = new SerialBaseItem((bytes, len) =>
+        {
+            got = Encoding.ASCII.GetString(bytes, 0, len);
+            return ++calls > 1;
+        });
+        Ui.Call(item, "init", new SerialVO { com = Port, baud = 115200 });
+        item.start();
+        using (FileStream peer = new FileStream(Peer, FileMode.Open, FileAccess.ReadWrite))
+        {
+            foreach (string part in new[] { "AB", "CD" })
+            {
+                peer.Write(Encoding.ASCII.GetBytes(part), 0, 2);
+                peer.Flush();
+                int before = calls;
+                Assert.True(Ui.Wait(() =>
+                {
+                    Ui.Call(item, "serialPort_DataReceived", null, null);
+                    return calls > before;
+                }));
+            }
+        }
+        item.destory();
+        Assert.Equal("ABCD", got);
     }
 
     [Fact]

@@ -65,66 +65,99 @@ namespace Valvobex.events
         {
             Hash hs = null;
 
+            // A dispatch from inside a listener gives the outer one its target back when it ends.
+            EventDispatcher outer = UEvent.currentTarget;
             UEvent.currentTarget = this;
-            if ((hs = _dict[type] as Hash) != null)
+            try
             {
-                IIterator iter = hs.Iterator;
-                while (iter.MoveNext())
+                if ((hs = _dict[type] as Hash) != null)
                 {
-                    (iter.Value as Callback)();
+                    IIterator iter = hs.Iterator;
+                    while (iter.MoveNext())
+                    {
+                        (iter.Value as Callback)();
+                    }
                 }
             }
-            UEvent.currentTarget = null;
+            finally
+            {
+                UEvent.currentTarget = outer;
+            }
         }
         public virtual void dispatchEvent<T>(string type, T arg)
         {
             Hash hs = null;
 
+            // A dispatch from inside a listener gives the outer one its target back when it ends.
+            EventDispatcher outer = UEvent.currentTarget;
             UEvent.currentTarget = this;
-            if ((hs = _dict[type] as Hash) != null)
+            try
             {
-                IIterator iter = hs.Iterator;
-                while (iter.MoveNext())
+                if ((hs = _dict[type] as Hash) != null)
                 {
-                    (iter.Value as Callback<T>)(arg);
+                    IIterator iter = hs.Iterator;
+                    while (iter.MoveNext())
+                    {
+                        (iter.Value as Callback<T>)(arg);
+                    }
                 }
             }
-            UEvent.currentTarget = null;
+            finally
+            {
+                UEvent.currentTarget = outer;
+            }
         }
         public virtual void dispatchEvent<T1, T2>(string type, T1 arg1, T2 arg2)
         {
             Hash hs = null;
 
+            // A dispatch from inside a listener gives the outer one its target back when it ends.
+            EventDispatcher outer = UEvent.currentTarget;
             UEvent.currentTarget = this;
-            if ((hs = _dict[type] as Hash) != null)
+            try
             {
-                IIterator iter = hs.Iterator;
-                while (iter.MoveNext())
+                if ((hs = _dict[type] as Hash) != null)
                 {
-                    (iter.Value as Callback<T1, T2>)(arg1, arg2);
+                    IIterator iter = hs.Iterator;
+                    while (iter.MoveNext())
+                    {
+                        (iter.Value as Callback<T1, T2>)(arg1, arg2);
+                    }
                 }
             }
-            UEvent.currentTarget = null;
+            finally
+            {
+                UEvent.currentTarget = outer;
+            }
         }
         public virtual void dispatchEvent<T1, T2, T3>(string type, T1 arg1, T2 arg2, T3 arg3)
         {
             Hash hs = null;
 
+            // A dispatch from inside a listener gives the outer one its target back when it ends.
+            EventDispatcher outer = UEvent.currentTarget;
             UEvent.currentTarget = this;
-            if ((hs = _dict[type] as Hash) != null)
+            try
             {
-                IIterator iter = hs.Iterator;
-                while (iter.MoveNext())
+                if ((hs = _dict[type] as Hash) != null)
                 {
-                    (iter.Value as Callback<T1, T2, T3>)(arg1, arg2, arg3);
+                    IIterator iter = hs.Iterator;
+                    while (iter.MoveNext())
+                    {
+                        (iter.Value as Callback<T1, T2, T3>)(arg1, arg2, arg3);
+                    }
                 }
             }
-            UEvent.currentTarget = null;
+            finally
+            {
+                UEvent.currentTarget = outer;
+            }
         }
 
         public virtual bool hasEventListener(string type)
         {
-            return _dict.Contains(type);
+            Hash hs = _dict[type] as Hash;
+            return hs != null && hs.Count > 0;
         }
         public virtual bool hasEventListener(string type, Callback listener)
         {

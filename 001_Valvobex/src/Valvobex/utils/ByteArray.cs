@@ -216,12 +216,14 @@ namespace Valvobex.utils
 
         public void readBytes(ByteArray bytes, int offset, int len)
         {
-            // Limits the count to what the backing array holds past the cursor, then grows the
-            // target's length to cover offset plus len without ever shrinking it.
-            if (_capacity - _position < len)
+            // Limits the count to the valid bytes past the cursor, grows the target's array when it
+            // is too small, then grows the target's length to cover offset plus len without ever
+            // shrinking it.
+            if (_length - _position < len)
             {
-                len = _capacity - _position;
+                len = _length - _position;
             }
+            bytes.checkExpand(offset + len - bytes._length);
             Array.Copy(_byte, _position, bytes._byte, offset, len);
             bytes._length = Math.Max(bytes._length, offset + len);
             _position += len;
@@ -342,7 +344,7 @@ namespace Valvobex.utils
 
         public void writeBytes(ByteArray bytes, int offset)
         {
-            writeBytes(bytes, offset, bytes.length);
+            writeBytes(bytes, offset, bytes.length - offset);
         }
 
         public void writeBytes(ByteArray bytes, int offset, int len)

@@ -78,8 +78,9 @@ namespace Valvobex.utils
       try
       {
         using (var searcher = new ManagementObjectSearcher("select * from " + hardType))
+        using (var all = searcher.Get())
         {
-          foreach (var share in searcher.Get())
+          foreach (var share in all)
           {
             if (share.Properties[propKey].Value != null && share.Properties[propKey].Value.ToString().Contains(m))
             {

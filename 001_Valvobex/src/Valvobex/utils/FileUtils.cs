@@ -55,12 +55,14 @@ namespace Valvobex.utils
       try
       {
         if (!File.Exists(path)) return null;
-        FileStream fileStream = new FileStream(path, FileMode.Open);
-        fileStream.Seek(0, SeekOrigin.Begin);
-        byte[] buffer = new byte[fileStream.Length];
-        fileStream.Read(buffer, 0, buffer.Length);
-        fileStream.Close();
-        return buffer;
+        using (FileStream fileStream = new FileStream(path, FileMode.Open))
+        {
+          fileStream.Seek(0, SeekOrigin.Begin);
+          byte[] buffer = new byte[fileStream.Length];
+          fileStream.Read(buffer, 0, buffer.Length);
+          fileStream.Close();
+          return buffer;
+        }
       }
       catch (IOException ex)
       {
@@ -96,12 +98,13 @@ namespace Valvobex.utils
             Directory.CreateDirectory(dir);
           }
         }
-        FileStream fs = new FileStream(path, FileMode.Create);
-
-        byte[] data = Encoding.UTF8.GetBytes(text);
-        fs.Write(data, 0, data.Length);
-        fs.Flush();
-        fs.Close();
+        using (FileStream fs = new FileStream(path, FileMode.Create))
+        {
+          byte[] data = Encoding.UTF8.GetBytes(text);
+          fs.Write(data, 0, data.Length);
+          fs.Flush();
+          fs.Close();
+        }
 
       }
       catch (Exception ex)
@@ -126,10 +129,12 @@ namespace Valvobex.utils
           }
         }
 
-        FileStream fs = new FileStream(path, FileMode.Create);
-        fs.Write(data, 0, data.Length);
-        fs.Flush();
-        fs.Close();
+        using (FileStream fs = new FileStream(path, FileMode.Create))
+        {
+          fs.Write(data, 0, data.Length);
+          fs.Flush();
+          fs.Close();
+        }
 
       }
       catch (Exception ex)

@@ -25,7 +25,10 @@ namespace Valvobex.utils
     /// <returns></returns>
     public static object GetData(string node, string name)
     {
-      return SOFTWARE.OpenSubKey(node, true)?.GetValue(name);
+      using (RegistryKey key = SOFTWARE.OpenSubKey(node, true))
+      {
+        return key?.GetValue(name);
+      }
     }
 
 
@@ -37,8 +40,10 @@ namespace Valvobex.utils
     /// <param name="value">value</param>
     public static void AddItem(string node, string name, object value)
     {
-      SOFTWARE.CreateSubKey(node)?.SetValue(name, value);
-      
+      using (RegistryKey key = SOFTWARE.CreateSubKey(node))
+      {
+        key?.SetValue(name, value);
+      }
     }
   }
 }

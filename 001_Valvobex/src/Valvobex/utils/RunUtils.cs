@@ -27,6 +27,9 @@ namespace Valvobex.utils
     [DllImport("kernel32.dll")]
     static extern bool AttachConsole(int dwProcessId);
 
+    [DllImport("kernel32.dll")]
+    static extern bool FreeConsole();
+
 
     /// <summary>
     /// 是否管理员权限
@@ -106,7 +109,7 @@ namespace Valvobex.utils
         if (isAutoRun)
           reg.SetValue(name, fileName);
         else
-          reg.SetValue(name, false);
+          reg.DeleteValue(name, false);
       }
       catch
       {
@@ -129,7 +132,7 @@ namespace Valvobex.utils
       string file = Directory.GetCurrentDirectory() + "\\a.bat";
       using (StreamWriter sw = new StreamWriter(file, false, System.Text.Encoding.Default))
       {
-        sw.Write(string.Format("start \"\" \"{0}\" " + (canshu != null ? canshu : "") + "\r\ndel %0\r\n", exeFile));
+        sw.Write(string.Format("start \"\" \"{0}\" {1}\r\ndel %0\r\n", exeFile, canshu != null ? canshu : ""));
       }
 
       WinExec(file, 0);
@@ -143,6 +146,7 @@ namespace Valvobex.utils
       SetConsoleCtrlHandler(IntPtr.Zero, true);
       GenerateConsoleCtrlEvent(CTRL_C_EVENT, 0);
       System.Threading.Thread.Sleep(10);
+      FreeConsole();
       SetConsoleCtrlHandler(IntPtr.Zero, false);
       try
       {
@@ -193,14 +197,17 @@ namespace Valvobex.utils
       return _s;
     }
 
+    // Output and error lines arrive on two threads.
+    private static object _lock = new object();
+
     private static void P_ErrorDataReceived(object sender, DataReceivedEventArgs e)
     {
-      _s +=  e.Data;
+      lock (_lock) _s +=  e.Data;
     }
 
     private static void P_OutputDataReceived(object sender, DataReceivedEventArgs e)
     {
-      _s += e.Data;
+      lock (_lock) _s += e.Data;
     }
 
 

@@ -85,7 +85,11 @@ namespace Valvobex.utils
     public static SizeF getStrSize(string str, string font, int fontSize)
     {
       Graphics g = Graphics.FromImage(image);
-      SizeF siF = g.MeasureString(str, new Font(font, fontSize));
+      SizeF siF;
+      using (Font f = new Font(font, fontSize))
+      {
+        siF = g.MeasureString(str, f);
+      }
       g.Dispose();
       return siF;
     }

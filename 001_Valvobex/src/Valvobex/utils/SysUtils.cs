@@ -9,17 +9,19 @@ namespace Valvobex.utils
     {
       try
       {
-        var cpuSerial = new ManagementClass("Win32_Processor");
-        var moc = cpuSerial.GetInstances();
-        string result = null;
-
-        foreach (ManagementObject mo in moc)
+        using (var cpuSerial = new ManagementClass("Win32_Processor"))
+        using (var moc = cpuSerial.GetInstances())
         {
-          result = mo.Properties["ProcessorId"].Value.ToString();
-          mo.Dispose();
-          break;
+          string result = null;
+
+          foreach (ManagementObject mo in moc)
+          {
+            result = mo.Properties["ProcessorId"].Value.ToString();
+            mo.Dispose();
+            break;
+          }
+          return result;
         }
-        return result;
       }
       catch
       {
@@ -32,15 +34,18 @@ namespace Valvobex.utils
     {
       try
       {
-        ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
-        string result = null;
-
-        foreach (ManagementObject share in searcher.Get())
+        using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia"))
+        using (ManagementObjectCollection all = searcher.Get())
         {
-          result = share["SerialNumber"].ToString().Trim();
-          break;
+          string result = null;
+
+          foreach (ManagementObject share in all)
+          {
+            result = share["SerialNumber"].ToString().Trim();
+            break;
+          }
+          return result;
         }
-        return result;
       }
       catch
       {

@@ -82,7 +82,8 @@ namespace Valvobex.components.ip
             get
             {
                 string[] ss = _txt.Text.Split('.');
-                if (ss.Length != 4)
+                // Free text that is not four numbers reads as 0.
+                if (ss.Length != 4 || !Array.TrueForAll(ss, part => int.TryParse(part, out _)))
                 {
                     return 0;
                 }

@@ -183,8 +183,8 @@ namespace Valvobex.components.numericStepper
 
         private void txtKeyPress(object sender, KeyEventArgs e)
         {
-            // Decides for each key whether the key press reaches the text; _isTxtChange then
-            // records that the typed text may differ from value.
+            // Decides for each key whether the key press reaches the text; a key that passes sets
+            // _isTxtChange, which stays set until the text is committed.
             int key = e.KeyValue;
             // Enter commits the text, or minValue if the text does not parse, and always runs the
             // callback.
@@ -250,7 +250,7 @@ namespace Valvobex.components.numericStepper
             {
                 e.SuppressKeyPress = true;
             }
-            _isTxtChange = !e.SuppressKeyPress;
+            _isTxtChange |= !e.SuppressKeyPress;
         }
 
         /// <summary>

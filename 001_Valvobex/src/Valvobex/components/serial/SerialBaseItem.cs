@@ -354,11 +354,11 @@ namespace Valvobex.components.serial
         }
 
         /// <summary>
-        /// Tries once to reopen with the last settings before answering.
+        /// Tries once to reopen with the last settings, when init has stored any, before answering.
         /// </summary>
         public Boolean isComOK()
         {
-            if (!isOpen())
+            if (!isOpen() && _vo != null)
             {
                 reconnect(_vo);
             }
@@ -489,11 +489,12 @@ namespace Valvobex.components.serial
                         length = (_bytesReceive.Length - _receiveLength);
                     }
                     if (length == 0) return;
-                    _serialPort.Read(_bytesReceive, _receiveLength, length);
+                    length = _serialPort.Read(_bytesReceive, _receiveLength, length);
                 }
                 catch (Exception ex)
                 {
                     log("接收错误：" + length + "," + ex.Message);
+                    length = 0;
                 }
                 _receiveLength += length;
                 // The base class treats every arrival as complete. Subclasses that wait for more
@@ -520,9 +521,6 @@ namespace Valvobex.components.serial
                             }
                         }
                     }
-                    // The buffer count is cleared after every complete reply, whatever the handler
-                    // returned.
-                    _receiveLength = 0;
                     dataReceiveComplete();
                 }
                 else

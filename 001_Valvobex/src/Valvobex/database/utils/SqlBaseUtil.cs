@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace Valvobex.database.utils
@@ -148,7 +149,7 @@ namespace Valvobex.database.utils
         {
             name = _prev + name;
             _front += (_b ? ", `" : "`") + name + "`";
-            _end += (_b ? ", " : "") + value.ToString();
+            _end += (_b ? ", " : "") + value.ToString(CultureInfo.InvariantCulture);
             _b = true;
         }
 
@@ -156,7 +157,7 @@ namespace Valvobex.database.utils
         {
             name = _prev + name;
             _front += (_b ? ", `" : "`") + name + "`";
-            _end += (_b ? ", " : "") + value.ToString();
+            _end += (_b ? ", " : "") + value.ToString(CultureInfo.InvariantCulture);
             _b = true;
         }
 
@@ -303,7 +304,7 @@ namespace Valvobex.database.utils
                 _condition += " " + union + " ";
             _bLeft = false;
 
-            _condition += name + fuhao + value.ToString();
+            _condition += name + fuhao + value.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -353,7 +354,9 @@ namespace Valvobex.database.utils
         /// <returns>SQL句</returns>
         public override String getSql() 
         { 
-            return "select " + _front + _end + (_condition != "" ? " where " : "") + _condition;
+            // A statement with only a sort or a limit takes no "where".
+            bool filter = _condition != "" && !_condition.StartsWith(" ORDER BY ") && !_condition.StartsWith(" limit ");
+            return "select " + _front + _end + (filter ? " where " : "") + _condition;
         }
     }
 
@@ -405,7 +408,14 @@ namespace Valvobex.database.utils
         public override void put(String name, double value)
         {
             name = _prev + name;
-            _front += (_b ? ", `" : "`") + name + "`=" + value.ToString() + " ";
+            _front += (_b ? ", `" : "`") + name + "`=" + value.ToString(CultureInfo.InvariantCulture) + " ";
+            _b = true;
+        }
+
+        public override void put(String name, float value)
+        {
+            name = _prev + name;
+            _front += (_b ? ", `" : "`") + name + "`=" + value.ToString(CultureInfo.InvariantCulture) + " ";
             _b = true;
         }
 
@@ -437,7 +447,7 @@ namespace Valvobex.database.utils
         public void setCondition(String key, double value)
         {
             key = _prev + key;
-            _end += (_bW ? " where `" : " and `") + key + "`=" + value.ToString() + " ";
+            _end += (_bW ? " where `" : " and `") + key + "`=" + value.ToString(CultureInfo.InvariantCulture) + " ";
             _bW = false;
         }
 

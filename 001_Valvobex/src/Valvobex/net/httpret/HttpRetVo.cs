@@ -102,7 +102,7 @@ namespace Valvobex.net.httpret
 
         private void onOk(String s)
         {
-            s = s.Substring(s.IndexOf('{'));
+            s = s.Substring(Math.Max(0, s.IndexOf('{')));
             s = s.Substring(0,s.LastIndexOf('}')+1);
             Json js = Json.decode(s, false);
             if (js != null)

@@ -51,6 +51,8 @@ namespace Valvobex.net.socket
 
         private ArrayList _arrSendQueue = new ArrayList();
         private ArrayList _arrSendHeartQueue = new ArrayList();
+        // Guards the send queue; destroy drops the queue itself, so the lock is taken on this.
+        private object _lockSend = new object();
 
         private EventDispatcher _dispatcher = new EventDispatcher();
 
@@ -228,7 +230,10 @@ namespace Valvobex.net.socket
             {
                 if (DateUtils.getNowTicks() - _lastTryConnect > 10000)
                 {
-                    connect(_ip, _port);
+                    lock (_lockCloseManually)
+                    {
+                        connect(_ip, _port);
+                    }
                 }
             }
         }
@@ -294,7 +299,7 @@ namespace Valvobex.net.socket
                 return;
             }
 
-            lock (_arrSendQueue)
+            lock (_lockSend)
             {
                 _arrSendQueue.Add(msg);
             }
@@ -372,12 +377,14 @@ namespace Valvobex.net.socket
 
         private void onSendBack(IAsyncResult result)
         {
-            lock (_arrSendQueue)
+            lock (_lockSend)
             {
                 _isSending = false;
+                bool sent = false;
                 try
                 {
                     _socket.EndSend(result);
+                    sent = true;
                 }
                 catch (Exception e)
                 {
@@ -386,10 +393,10 @@ namespace Valvobex.net.socket
                 }
 
                 //缓存模式
-                if (!_cache || result.IsCompleted)
+                if (!_cache || sent)
                 {
                     _currentSend = null;
-                    if (result.IsCompleted)
+                    if (sent)
                     {
                         if (_dataTransmitter != null)
                         {
@@ -447,7 +454,7 @@ namespace Valvobex.net.socket
         {
             while (true)
             {
-                lock (_arrSendQueue)
+                lock (_lockSend)
                 {
                     try
                     {
@@ -459,6 +466,7 @@ namespace Valvobex.net.socket
                                 if (_currentSend != null)
                                 {
                                     _arrSendQueue.Insert(0, _currentSend);
+                                    _currentSend = null;
                                 }
 
                                 _isSending = false;
@@ -504,6 +512,7 @@ namespace Valvobex.net.socket
                                     }
                                     else
                                     {
+                                        _currentSend = item;
                                         sendAsyncBytes(item);
                                     }
                                 }
@@ -596,7 +605,7 @@ namespace Valvobex.net.socket
                             {
                                 if (_reconnectCheckTime <= now)
                                 {
-                                    if (_autoReconnect)
+                                    if (_autoReconnect && !_isClose)
                                     {
                                         _callback?.Invoke("try to reconnect");
                                         connect(_ip, _port);

@@ -11,6 +11,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System;
+using System.Globalization;
 
 namespace Valvobex.utils.json
 {
@@ -628,12 +629,28 @@ namespace Valvobex.utils.json
 
 		private string ds(string s)
 		{
-			s = _Encoder.convert(s, "\\\"", "\"");
-			s = _Encoder.convert(s, "\\r", "\r");
-			s = _Encoder.convert(s, "\\n", "\n");
-			s = _Encoder.convert(s, "\\t", "\t");
-			s = _Encoder.convert(s, "\\\\", "\\");
-			return s;
+			// One pass from the left, so "\\n" stays a backslash and an n; \uXXXX gives its
+			// character, and any other escaped character, such as \" or \/, stands for itself.
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i < s.Length; ++i)
+			{
+				char c = s[i];
+				if (c == '\\' && i + 1 < s.Length)
+				{
+					c = s[++i];
+					switch (c)
+					{
+						case 'r': c = '\r'; break;
+						case 'n': c = '\n'; break;
+						case 't': c = '\t'; break;
+						case 'b': c = '\b'; break;
+						case 'f': c = '\f'; break;
+						case 'u': c = (char)Convert.ToInt32(s.Substring(i + 1, 4), 16); i += 4; break;
+					}
+				}
+				sb.Append(c);
+			}
+			return sb.ToString();
 		}
 
 		// -----------------------------------------------
@@ -827,6 +844,10 @@ namespace Valvobex.utils.json
 							else if (c == '}')
 							{
 								break;
+							}
+							else
+							{
+								error();
 							}
 						}
 						else
@@ -1026,6 +1047,10 @@ namespace Valvobex.utils.json
 				{
 					break;
 				}
+				else
+				{
+					error();
+				}
 			}
 
 			return arr;
@@ -1045,13 +1070,14 @@ namespace Valvobex.utils.json
 		private ArrayList parseSimpleValue(string str)
 		{
 			// Text containing a dot is parsed as double, true and false match case-insensitively,
-			// and everything else goes to long.Parse; text that fits none, such as an unquoted
-			// word, throws FormatException, which decode catches.
+			// text with an exponent is a double too, and everything else goes to long.Parse; text
+			// that fits none, such as an unquoted word, throws FormatException, which decode
+			// catches. Numbers are read with '.' as the decimal point whatever the culture.
 			ArrayList arr = new ArrayList();
 			if (str.IndexOf('.') != -1)
 			{
 				arr.Add(1);
-				arr.Add(double.Parse(str));
+				arr.Add(double.Parse(str, CultureInfo.InvariantCulture));
 			}
 			else if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
 			{
@@ -1062,6 +1088,11 @@ namespace Valvobex.utils.json
 			{
 				arr.Add(2);
 				arr.Add(false);
+			}
+			else if (str.IndexOfAny(new char[] { 'e', 'E' }) != -1)
+			{
+				arr.Add(1);
+				arr.Add(double.Parse(str, CultureInfo.InvariantCulture));
 			}
 			else
 			{
@@ -1167,7 +1198,7 @@ namespace Valvobex.utils.json
 				string typeName = o == null ? "null" : o.GetType().Name;
 				if (typeName.IndexOf("Int") != -1 || typeName.IndexOf("Boolean") != -1 || typeName.IndexOf("Long") != -1 || typeName.IndexOf("Single") != -1 || typeName.IndexOf("Double") != -1)
 				{
-					s += o;
+					s += Convert.ToString(o, CultureInfo.InvariantCulture).ToLower();
 
 				}
 				else if (typeName.IndexOf("String") != -1 || typeName.IndexOf("Char") != -1)
@@ -1203,8 +1234,8 @@ namespace Valvobex.utils.json
 		private string simpleValue(object key, object value)
 		{
 			// The value's text is lowercased so a bool prints as true or false rather than True or
-			// False.
-			return "\"" + key + "\":" + (value + "").ToLower();
+			// False, and numbers are written with '.' as the decimal point whatever the culture.
+			return "\"" + key + "\":" + Convert.ToString(value, CultureInfo.InvariantCulture).ToLower();
 		}
 
 		private string ps(object value)

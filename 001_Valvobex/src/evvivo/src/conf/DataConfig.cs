@@ -3,8 +3,8 @@
  * The stores are created from paths relative to the working directory when the class is first
  * used, which is before init runs. init takes the program path, builds dataDir beside it and
  * starts a thread that unpacks embedded helper files there. It then reads the autostart flag and
- * starts an endless loop that lets every store write pending changes. setAutoRun depends on init
- * having stored the program path first.
+ * starts an endless loop, on a background thread, that lets every store write pending changes.
+ * setAutoRun depends on init having stored the program path first.
  */
 using Valvobex.utils;
 using System.IO;
@@ -52,7 +52,7 @@ namespace evvivo.src.conf
 
             autoRun = serialFile.getBoolean("auto");
 
-            new Thread(check).Start();
+            new Thread(check) { IsBackground = true }.Start();
         }
         static void writeDll()
         {

@@ -153,6 +153,7 @@ public class SerialPanel : UIUserControl, ISendServer
         txttimeout.IntValue = _js.getInt("timeout");
         _rich.timeOut = txttimeout.IntValue;
         txtinterval.IntValue = _js.getInt("cyclevalue");
+        txtSend_TextChanged(null, null);
         btnSendFile.Style = UIStyle.Green;
         btnEdit.Style = UIStyle.Green;
         btnManSend.Style = UIStyle.Green;

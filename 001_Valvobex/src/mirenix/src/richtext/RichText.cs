@@ -147,8 +147,10 @@ namespace mirenix.src.richtext
                 _txt.ScrollToCaret();
 
                 //记录开始位置
-                int start = _txt.Text.Length;
-                int old = _txt.Lines.Length;
+                // From the last line so far: the new text continues it, or starts on it when the
+                // text ends with a line break.
+                int old = Math.Max(_txt.Lines.Length - 1, 0);
+                int start = _txt.Text.Length - (_txt.Lines.Length > 0 ? _txt.Lines[old].Length : 0);
                 _txt.SelectionColor = Color.Black;
                 _txt.AppendText(str);
 

@@ -191,13 +191,16 @@ namespace za.capricorn.net
         /// </summary>
         private void uploadFilex(string url, UploadFilesVO vo, completeCallBack funcComplete, errorCallBack funcError = null, progressCallBack funcProgress = null, bool needCookie = true)
         {
-            if (_isLoading)
+            lock (this)
             {
-                _arrURL.Add(new LoadItem(url, funcComplete, funcError, funcProgress, SingleURLLoaderMethod.POST, vo, needCookie, false));
-                return;
+                if (_isLoading)
+                {
+                    _arrURL.Add(new LoadItem(url, funcComplete, funcError, funcProgress, SingleURLLoaderMethod.POST, vo, needCookie, false));
+                    return;
+                }
+                _currentItem = new LoadItem(url, funcComplete, funcError, funcProgress, SingleURLLoaderMethod.POST, vo, needCookie, false);
+                loadItem(_currentItem);
             }
-            _currentItem = new LoadItem(url, funcComplete, funcError, funcProgress, SingleURLLoaderMethod.POST, vo, needCookie, false);
-            loadItem(_currentItem);
         }
 
         /// <summary>
@@ -310,6 +313,7 @@ namespace za.capricorn.net
                         while (c == ' ' || c == '\r' || c == '\n' || c == '\t' || c == '\0')
                         {
                             start++;
+                            if (start == d.Length) break;
                             c = d[start];
                         }
                         if (start != 0)
@@ -433,9 +437,11 @@ namespace za.capricorn.net
             lock (this)
             {
                 _isLoading = false;
-                // A failed item with retry enabled is sent again before anything queued behind it.
+                // A failed item with retry enabled is sent again before anything queued behind it,
+                // with its error mark cleared so that a success ends the retries.
                 if (_currentItem != null && _currentItem.isError && _currentItem.needRetry)
                 {
+                    _currentItem.isError = false;
                     loadItem(_currentItem);
                     return;
                 }

@@ -3,8 +3,10 @@
  * defaults and writes them at once. The getters and setters work only on the copy in memory. Every
  * setter stamps _lastSaveTime, and check is meant to be called again and again: it writes once
  * more than 500 ticks have passed since the last change. save then parks the stamp at
- * long.MaxValue so check stays idle until the next change.
+ * long.MaxValue so check stays idle until the next change. The setters and check take turns, so a
+ * change made while check is saving is stamped after it and saved next time.
  */
+using System.Runtime.CompilerServices;
 using Valvobex.components.file;
 using Valvobex.utils;
 using Valvobex.utils.json;
@@ -58,26 +60,31 @@ namespace evvivo.src.conf.save
             return _json.getJson(key);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void setBoolean(string key,bool b)
         {
             _lastSaveTime = DateUtils.getNowTicks();
             _json.put(key, b);
         }
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void setInt(string key, int v)
         {
             _lastSaveTime = DateUtils.getNowTicks();
             _json.put(key, v);
         }
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void setString(string key, string v)
         {
             _lastSaveTime = DateUtils.getNowTicks();
             _json.put(key, v);
         }
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void setJson(string key, Json js)
         {
             _lastSaveTime = DateUtils.getNowTicks();
             _json.put(key, js);
         }
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void check(long time)
         {
             // With a change stamped at 1000, a check at 1400 gives 400 and skips, while a check at

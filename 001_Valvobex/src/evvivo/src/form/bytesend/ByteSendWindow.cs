@@ -91,7 +91,7 @@ namespace evvivo.src.form.bytesend
             timer1.Start();
             _panel.Height = 2700 + 100 + 2;
             panel.MouseWheel += Panel_MouseWheel;
-            _thead = new Thread(cycleSend);
+            _thead = new Thread(cycleSend) { IsBackground = true };
             if (!DataConfig.isChina)
             {
                 changeLan();
@@ -166,7 +166,7 @@ namespace evvivo.src.form.bytesend
                     if (n - _lastChangeTime > 500)
                     {
                         _lastChangeTime = long.MaxValue;
-                        save();
+                        BeginInvoke(new Action(save));
                     }
                 }
                 if (_isCycle)
@@ -182,18 +182,23 @@ continue;
                     }
 
                     Console.WriteLine(index);
-                    for (int i = index; i < 100; i++)
+                    // The rows are read and sent on the window's thread, where they are edited and
+                    // reordered.
+                    Invoke(new Action(() =>
                     {
-                        LineItem li = _list[i];
-                        if (li.sel.Checked)
+                        for (int i = index; i < 100; i++)
                         {
+                            LineItem li = _list[i];
+                            if (li.sel.Checked)
+                            {
+                                index++;
+                                _isend.send(li.txtSend.Text.Trim(),li.hex.Checked);
+                                time = n + li.txtDelay.IntValue;
+                                break;
+                            }
                             index++;
-                            _isend.send(li.txtSend.Text.Trim(),li.hex.Checked);
-                            time = n + li.txtDelay.IntValue;
-                            break;
                         }
-                        index++;
-                    }
+                    }));
                 }
                 else
                 {
@@ -296,7 +301,7 @@ continue;
         {
             this.Hide();
             _isCycle = false;
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         private void uiCheckBox2_CheckedChanged(object sender, EventArgs e)

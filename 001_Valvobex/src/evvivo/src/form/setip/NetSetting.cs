@@ -38,6 +38,7 @@ namespace evvivo.src.form.setip
                     start.Arguments = String.Join(" ", DataConfig.isChina ? "1" : "2");//命令参数直接输入
                     start.Verb = "runas";
                     _process = Process.Start(start);
+                    _process.EnableRaisingEvents = true;
 
                     _process.Disposed += new EventHandler(_process_Exited);
                     _process.Exited += new EventHandler(_process_Exited);

@@ -251,8 +251,9 @@ namespace evvivo.src.form.setip
 
         private void SetLocalIP_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
+            // A close by the user only hides the window; an application exit or shutdown closes it.
             this.Hide();
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == System.Windows.Forms.CloseReason.UserClosing;
         }
 
 

@@ -138,11 +138,10 @@ namespace Valvobex.net.socket.server.udp
             lock (_dict)
             {
                 num = _arrAll.Count;
-            }
-
-            for (int i = 0; i < num; ++i)
-            {
-                send(_arrAll[i], bytes);
+                for (int i = 0; i < num; ++i)
+                {
+                    send(_arrAll[i], bytes);
+                }
             }
         }
 

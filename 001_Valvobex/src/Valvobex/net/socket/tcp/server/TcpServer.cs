@@ -132,7 +132,9 @@ namespace Valvobex.net.socket.tcp.server
                 return false;
             }
 
-            lock (this)
+            // Takes the same lock as write, which must not send while the check has the socket
+            // non-blocking.
+            lock (_sock)
             {
                 if (_broken)
                 {
@@ -233,12 +235,17 @@ namespace Valvobex.net.socket.tcp.server
                     _bytes.setLen(_bytes.position + recvLen);
                 }
 
-                if (recvLen > 0 && _recv != null)
+                try
                 {
-                    _recv.bytesReady(_bytes);
+                    if (recvLen > 0 && _recv != null)
+                    {
+                        _recv.bytesReady(_bytes);
+                    }
                 }
-
-                _bytes.clear();
+                finally
+                {
+                    _bytes.clear();
+                }
             }
 
             if (recvLen > 0)
@@ -312,7 +319,7 @@ namespace Valvobex.net.socket.tcp.server
             }
             catch (Exception)
             {
-                Console.WriteLine("bind error: " + _port.ToString());
+                Console.WriteLine("bind error: " + port.ToString());
                 _socket.Close();
                 _socket = null;
                 return false;
