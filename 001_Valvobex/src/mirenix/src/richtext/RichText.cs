@@ -149,8 +149,9 @@ namespace mirenix.src.richtext
                 //记录开始位置
                 // From the last line so far: the new text continues it, or starts on it when the
                 // text ends with a line break.
-                int old = Math.Max(_txt.Lines.Length - 1, 0);
-                int start = _txt.Text.Length - (_txt.Lines.Length > 0 ? _txt.Lines[old].Length : 0);
+                string[] lines = _txt.Lines;
+                int old = Math.Max(lines.Length - 1, 0);
+                int start = _txt.Text.Length - (lines.Length > 0 ? lines[old].Length : 0);
                 _txt.SelectionColor = Color.Black;
                 _txt.AppendText(str);
 
