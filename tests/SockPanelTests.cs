@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using evvivo;
 using evvivo.src.conf;
 using evvivo.src.form;
+using evvivo.src.form.sock;
 using Sunny.UI;
 using Xunit;
 
@@ -81,7 +82,7 @@ public class SockPanelTests
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        SockPanel panel = open(0, port, out TcpTools tools);
+        SockPanel panel = open(SockType.TCP, port, out TcpTools tools);
         using (TcpClient peer = Ui.Off(() => listener.AcceptTcpClient()))
         {
             NetworkStream s = peer.GetStream();
@@ -122,7 +123,7 @@ public class SockPanelTests
     public void TcpServerShowsEachClientAnswersAllAndReportsABoundPort()
     {
         int port = freePort();
-        SockPanel panel = open(1, port, out TcpTools tools);
+        SockPanel panel = open(SockType.TCP_SERVER, port, out TcpTools tools);
         Assert.Equal("关闭", text(panel, "btnOpen"));
         using (TcpClient a = new TcpClient("127.0.0.1", port))
         using (TcpClient b = new TcpClient("127.0.0.1", port))
@@ -158,7 +159,7 @@ public class SockPanelTests
         using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
         {
             int port = ((IPEndPoint)peer.Client.LocalEndPoint).Port;
-            SockPanel panel = open(2, port, out TcpTools tools);
+            SockPanel panel = open(SockType.UDP, port, out TcpTools tools);
             Assert.StartsWith("连接已打开；本地端口：", text(panel, "txtcomtips"));
             send(panel, "u1");
             IPEndPoint from = null;
@@ -178,7 +179,7 @@ public class SockPanelTests
             port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         }
 
-        SockPanel panel = open(3, port, out TcpTools tools);
+        SockPanel panel = open(SockType.UDP_SERVER, port, out TcpTools tools);
         using (UdpClient a = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
         using (UdpClient b = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
         {

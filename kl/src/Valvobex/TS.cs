@@ -91,7 +91,7 @@ namespace Valvobex
                 bool newLine = time - this._lastTime > _timeOut;
                 if (newLine == false)
                 {
-                    if (type == 1 || type == 2)
+                    if (type == DataType.SEND || type == DataType.SYS)
                     {
                         newLine = true;
                     }
@@ -105,7 +105,7 @@ namespace Valvobex
                 }
                 this._lastType = type;
                 this._lastTime = time;
-                ap.isSys = type == 2;
+                ap.isSys = type == DataType.SYS;
                 if (needTime)
                 {
                     if (newLine)
@@ -115,7 +115,7 @@ namespace Valvobex
                             header += "\r\n";
                         }
                         header = header + "[" + DateUtils.getTimeStrMs() + "]" + DataType.getType(type)
-                            + (log != "" ? "" : (type == 0 ? "◆" : "◇"));
+                            + (log != "" ? "" : (type == DataType.RECV ? "◆" : "◇"));
 
                         str += header;
                         strHex += header;
@@ -137,7 +137,7 @@ namespace Valvobex
 
                 this.strHex += log;
                 ap.h += log;
-                if (type == 2)
+                if (type == DataType.SYS)
                 {
                     this.strHex += header;
                 }
@@ -147,7 +147,7 @@ namespace Valvobex
                 }
                 ap.h += header;
 
-                if (type == 1 && needTime)
+                if (type == DataType.SEND && needTime)
                 {
                     str += "□";
                     strHex += " □";

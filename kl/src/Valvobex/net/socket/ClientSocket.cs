@@ -683,7 +683,7 @@ namespace Valvobex.net.socket
                 }
                 catch (SocketException e)
                 {
-                    if (e.NativeErrorCode.Equals(10035))
+                    if (e.NativeErrorCode.Equals((int)SocketError.WouldBlock))
                     {
                         result = true;
                     }

@@ -58,7 +58,7 @@ namespace evvivo.src.form
             _js = DataConfig.tcpFile;
             _rich = new RichText(txtrecv);
             _sock = new SockController(this, _rich);
-            cbType.SelectedIndex = Math.Min(Math.Max(_js.getInt("type"), 0), 3);
+            cbType.SelectedIndex = Math.Min(Math.Max(_js.getInt("type"), SockType.TCP), SockType.UDP_SERVER);
             string ip = _js.getString("ip");
             txtIp.Text = ip == "" ? "127.0.0.1" : ip;
             int v = _js.getInt("port");

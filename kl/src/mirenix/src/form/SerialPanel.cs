@@ -390,7 +390,7 @@ public class SerialPanel : UIUserControl, ISendServer
                 _strSendHex = st;
                 ln = bytes.Length;
 
-                _rich.add(bytes, bytes.Length, 1, false);
+                _rich.add(bytes, bytes.Length, DataType.SEND, false);
                 _serial.sendBytes(bytes, false);
             }
             else
@@ -404,7 +404,7 @@ public class SerialPanel : UIUserControl, ISendServer
             _strSend = st;
             byte[] bytes = Encoding.UTF8.GetBytes(_strSend);
             bytes = _crypt.getBytes(bytes);
-            _rich.add(bytes, bytes.Length, 1, false);
+            _rich.add(bytes, bytes.Length, DataType.SEND, false);
             ln = bytes.Length;
             _serial.sendBytes(bytes, false);
         }
@@ -587,7 +587,7 @@ public class SerialPanel : UIUserControl, ISendServer
 
     private bool byteRecv(byte[] bytes, int len)
     {
-        _rich.add(bytes, len, 0, true);
+        _rich.add(bytes, len, DataType.RECV, true);
         _recvLen += len;
         _recvToFile.recv(bytes, len);
         //处理接收到的数据

@@ -26,7 +26,7 @@ namespace evvivo.src.form.sock
             }
             if (_rich != null)
             {
-                _rich.add(bytes, recvSize, 0, add, true);
+                _rich.add(bytes, recvSize, DataType.RECV, add, true);
             }
             _ss.addRecv(recvSize);
         }

@@ -81,8 +81,8 @@ namespace evvivo.src.form.sock
                     _tcp = new ClientSocket(_msgHandle);
                     _tcp.autoReconnect = false;// 关闭自动重连
                     _tcp.reconnectCheckInterval = 1000;
-                    _tcp.addEventListener("socket_connect", onTcpConnect);
-                    _tcp.addEventListener("socket_close", onTcpClose);
+                    _tcp.addEventListener(SocketEvent.SOCKET_CONNECT, onTcpConnect);
+                    _tcp.addEventListener(SocketEvent.SOCKET_CLOSE, onTcpClose);
                 }
 
                 _tcp.setInfoCallback(logInfo);

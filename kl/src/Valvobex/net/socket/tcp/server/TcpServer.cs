@@ -163,7 +163,7 @@ namespace Valvobex.net.socket.tcp.server
                 }
                 catch (SocketException e)
                 {
-                    if (e.NativeErrorCode.Equals(10035))
+                    if (e.NativeErrorCode.Equals((int)SocketError.WouldBlock))
                     {
                         result = true;
                     }
@@ -453,16 +453,16 @@ namespace Valvobex.net.socket.tcp.server
 
         private void recv(Object obj)
         {
-            long lastMsgTime = 0, lastCheckTime = 0;
+            long now = 0, lastCheckTime = 0;
             Session session = obj as Session;
             if (session != null)
             {
                 while (true)
                 {
-                    lastMsgTime = DateUtils.getNowTicks();
+                    now = DateUtils.getNowTicks();
                     try
                     {
-                        session.read(lastMsgTime);
+                        session.read(now);
                     }
                     catch (Exception e)
                     {
@@ -471,8 +471,7 @@ namespace Valvobex.net.socket.tcp.server
                         {
                             if (e is SocketException)
                             {
-                                int SocketError = (e as SocketException).NativeErrorCode;
-                                if (SocketError.Equals(10035))
+                                if ((e as SocketException).NativeErrorCode.Equals((int)SocketError.WouldBlock))
                                 {
                                 }
                                 else
@@ -499,9 +498,9 @@ namespace Valvobex.net.socket.tcp.server
                         }
                     }
 
-                    if (lastMsgTime - lastCheckTime > 1000)
+                    if (now - lastCheckTime > 1000)
                     {
-                        lastCheckTime = lastMsgTime;
+                        lastCheckTime = now;
                         if (!session.isConnected())
                         {
                             lock (_sessions)
@@ -515,7 +514,7 @@ namespace Valvobex.net.socket.tcp.server
                         }
                     }
 
-                    if (session.checkIdle(lastMsgTime))
+                    if (session.checkIdle(now))
                     {
                         lock (_sessions)
                         {

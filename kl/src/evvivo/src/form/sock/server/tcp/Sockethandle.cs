@@ -24,7 +24,7 @@ namespace evvivo.src.form.sock.server.tcp
         
         public void bytesReady(ByteArray bytes)
         {
-            this._rich.add(bytes.toArray(), bytes.length, 0, _remoteInfo + "\r\n", true);
+            this._rich.add(bytes.toArray(), bytes.length, DataType.RECV, _remoteInfo + "\r\n", true);
             this._ss.addRecv(bytes.length);
         }
 
