@@ -17,8 +17,7 @@ namespace Valvobex.utils
     }
     public static long getNowTicks()
     {
-      var dt = DateTime.Now;
-      return dt.Ticks / TimeSpan.TicksPerMillisecond;
+      return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
     }
 
     public static string getServerTime()
@@ -109,9 +108,8 @@ namespace Valvobex.utils
         sb = sa[0].Split(new[] { '/' });
       }
       var sc = sa[1].Split(new[] { ':' });
-      var date = new DateTime(int.Parse(sb[0]), int.Parse(sb[1]), int.Parse(sb[2]),
+      return new DateTime(int.Parse(sb[0]), int.Parse(sb[1]), int.Parse(sb[2]),
          int.Parse(sc[0]), int.Parse(sc[1]), 0);
-      return date;
     }
 
     public static string getTimeStr()

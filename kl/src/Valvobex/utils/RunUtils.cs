@@ -167,7 +167,6 @@ namespace Valvobex.utils
     private static string _s = "";
     public static string runAndRet(string cmd, string arguments)
     {
-      var p = new Process();
       Process pr = new Process
       {
         StartInfo = {

@@ -59,13 +59,11 @@ namespace Valvobex.utils
       byte[] bytes = new byte[strs.Length];
 
 
-      byte b;
       try
       {
         for (int i = 0; i < strs.Length; i++)
         {
-          b = Convert.ToByte(strs[i], 16);
-          bytes[i] = b;
+          bytes[i] = Convert.ToByte(strs[i], 16);
         }
       }
       catch
@@ -218,10 +216,8 @@ namespace Valvobex.utils
       var list = new System.Collections.Generic.List<String>();
       MatchCollection matches = regex.Matches(target);
       int previousEnd = 0;
-      System.Text.RegularExpressions.Match m;
-      foreach (Match m2 in matches)
+      foreach (Match m in matches)
       {
-        m = m2;
         if (m.Index != previousEnd)
         {
           list.Add(target.Substring(previousEnd, m.Index

@@ -10,8 +10,7 @@ namespace Valvobex.utils
       {
         lock (_lock)
         {
-          var tt =_id++;
-          return tt;
+          return _id++;
         }
       }
     }

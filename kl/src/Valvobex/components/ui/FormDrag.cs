@@ -54,8 +54,7 @@ namespace Valvobex.components.ui
                 p.X = Control.MousePosition.X - mouseOff.X;
                 p.Y = Control.MousePosition.Y - mouseOff.Y;
 
-                Point pp = new Point(this._ptForm.X + p.X, this._ptForm.Y + p.Y);
-                _form.Location = pp;
+                _form.Location = new Point(this._ptForm.X + p.X, this._ptForm.Y + p.Y);
             }
         }
 

@@ -875,7 +875,7 @@ namespace Valvobex.utils.json
 			int matchCount = 1;
 			char ch;
 			int i = index;
-			int j, yh;
+			int j;
 
 			char key1 = '[', key2 = ']';
 			if (isObject)
@@ -890,8 +890,7 @@ namespace Valvobex.utils.json
 				ch = str[index];
 				if (ch == '"')
 				{ // 是双引号，跳过其中部分内容
-					yh = index;
-					j = findYinhao(str, yh);
+					j = findYinhao(str, index);
 					if (j != -1)
 					{
 						index = j;

@@ -58,18 +58,15 @@ namespace evvivo.src.conf
         {
             if (!File.Exists(dataDir + "SunnyUI.dll"))
             {
-                byte[] bs = Resources.SunnyUI;
-                FileUtils.writeFile(dataDir + "SunnyUI.dll", bs);
+                FileUtils.writeFile(dataDir + "SunnyUI.dll", Resources.SunnyUI);
             }
             if (!File.Exists(dataDir + "SunnyUI.Common.dll"))
             {
-                byte[] bs = Resources.SunnyUI_Common;
-                FileUtils.writeFile(dataDir + "SunnyUI.Common.dll", bs);
+                FileUtils.writeFile(dataDir + "SunnyUI.Common.dll", Resources.SunnyUI_Common);
             }
             if (!File.Exists(dataDir + "MirenixSetLocalIP.exe"))
             {
-                byte[] bs = Resources.MirenixSetLocalIP;
-                FileUtils.writeFile(dataDir + "MirenixSetLocalIP.exe", bs);
+                FileUtils.writeFile(dataDir + "MirenixSetLocalIP.exe", Resources.MirenixSetLocalIP);
             }
         }
         /// <summary>

@@ -94,8 +94,7 @@ namespace mirenix.src.richtext
             if (bytes == null) return;
             lock (_list)
             {
-                AP appendx = _ts.append(bytes, len, _needTime, dataType, log);
-                _list.Add(appendx);
+                _list.Add(_ts.append(bytes, len, _needTime, dataType, log));
             }
         }
 

@@ -196,8 +196,7 @@ namespace evvivo.src.form.setip
 
                     if (mn["IPAddress"] != null)
                     {
-                        string[] temp = (string[])mn["IPAddress"];
-                        ip.Text = temp[0];
+                        ip.Text = ((string[])mn["IPAddress"])[0];
                     }
                     else
                     {
@@ -206,8 +205,7 @@ namespace evvivo.src.form.setip
 
                     if (mn["IPSubnet"] != null)
                     {
-                        string[] temp = (string[])mn["IPSubnet"];
-                        yanma.Text = temp[0];
+                        yanma.Text = ((string[])mn["IPSubnet"])[0];
                     }
                     else
                     {
@@ -216,8 +214,7 @@ namespace evvivo.src.form.setip
 
                     if (mn["DefaultIPGateway"] != null)
                     {
-                        string[] temp = (string[])mn["DefaultIPGateway"];
-                        wangguan.Text = temp[0];
+                        wangguan.Text = ((string[])mn["DefaultIPGateway"])[0];
                     }
                     else
                     {
