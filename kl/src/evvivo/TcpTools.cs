@@ -105,7 +105,7 @@ namespace evvivo
         private void muAbout_Click(object sender, EventArgs e)
         {
             var f = new About();
-            // Modal and owned by this window, which stays blocked until About closes.
+            // About.ShowDialog shows the box modeless, owned by this window; it closes when it loses focus.
             f.ShowDialog(this);
         }
 
