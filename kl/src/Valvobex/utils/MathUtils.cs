@@ -13,8 +13,7 @@ namespace Valvobex.utils
     /// <returns></returns>
     public static double getRandom(double from, double to)
     {
-      double fromD = _r.NextDouble();
-      return fromD * (to - from) + from;
+      return _r.NextDouble() * (to - from) + from;
     }
 
 

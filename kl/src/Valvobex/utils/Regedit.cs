@@ -6,15 +6,15 @@ namespace Valvobex.utils
   {
     private const string SUB_KEY = "SOFTWARE";
 
-    private static readonly RegistryKey HKML;
+    private static readonly RegistryKey HKCU;
 
     private static readonly RegistryKey SOFTWARE;
 
     static Regedit()
     {
-      HKML = Registry.CurrentUser;
+      HKCU = Registry.CurrentUser;
 
-      SOFTWARE = HKML.OpenSubKey(SUB_KEY, true);
+      SOFTWARE = HKCU.OpenSubKey(SUB_KEY, true);
     }
 
     /// <summary>

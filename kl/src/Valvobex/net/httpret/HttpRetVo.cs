@@ -111,14 +111,14 @@ namespace Valvobex.net.httpret
                 {
                     if (_onOK != null)
                     {
-                        UIThread.call(onRetXX, js);
+                        UIThread.call(onRetOk, js);
                     }
                     else Log.log(_okTips, true);
 
                 }
                 else
                 {
-                    error1(js.getInt("code"),js.getString("msg"));
+                    logError(js.getInt("code"),js.getString("msg"));
 
                 }
 
@@ -126,12 +126,12 @@ namespace Valvobex.net.httpret
             else Log.log("返回数据有问题", true);
         }
 
-        private void onRetXX(object o)
+        private void onRetOk(object o)
         {
             _onOK(o as Json, this.data);
             this.data = null;
         }
-        private void onRetXX1(object o)
+        private void onRetErr(object o)
         {
             _onErr(o as Json, this.data);
             this.data = null;
@@ -145,7 +145,7 @@ namespace Valvobex.net.httpret
                 Json js = Json.decode(s,false);
                 if (js != null)
                 {
-                    UIThread.call(onRetXX1,js);
+                    UIThread.call(onRetErr,js);
 
                 }
                 else
@@ -157,7 +157,7 @@ namespace Valvobex.net.httpret
             Log.log(_errTips, true);
         }
 
-        private void error1(Int32 code,String msg)
+        private void logError(Int32 code,String msg)
         {
             if (_dict.ContainsKey(code))
             {

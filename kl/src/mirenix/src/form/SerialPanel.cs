@@ -39,7 +39,7 @@ public class SerialPanel : UIUserControl, ISendServer
     private Thread _threadSend;
     private CryptController _crypt;
     private JsonSaver _js;
-    private static Thread? _threadFetchCom = null;
+    private static Thread _threadFetchCom = null;
     private ArrayList _lastComs;
     private static object _lock = new object();
     private static ArrayList _arrComs = new ArrayList();
@@ -468,10 +468,10 @@ public class SerialPanel : UIUserControl, ISendServer
 
     private void refreshcom(ArrayList arr)
     {
-        String? lastm = null;
+        String lastSelected = null;
         if (cbSerial.SelectedItem != null)
         {
-            lastm = cbSerial.SelectedItem.ToString();
+            lastSelected = cbSerial.SelectedItem.ToString();
         }
 
         if (_lastComs != null && arr != null && _lastComs.Count == arr.Count)
@@ -502,7 +502,7 @@ public class SerialPanel : UIUserControl, ISendServer
             for (int i = 0; i < arr.Count; i++)
             {
                 cbSerial.Items.Add(arr[i]);
-                if (arr[i].ToString() == lastm)
+                if (arr[i].ToString() == lastSelected)
                 {
                     c = i;
                 }

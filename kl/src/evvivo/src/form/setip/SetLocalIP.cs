@@ -285,7 +285,7 @@ namespace evvivo.src.form.setip
             {
               
                 Console.WriteLine(Environment.NewLine);
-                showxx();
+                showAsAdmin();
 
             }
             catch (SecurityException se)
@@ -296,7 +296,7 @@ namespace evvivo.src.form.setip
 
 
         [PrincipalPermission(SecurityAction.Demand, Role = @"BUILTIN\Administrators")]
-        private static void showxx()
+        private static void showAsAdmin()
         {
             if (null == _set)
             {

@@ -50,11 +50,11 @@ namespace za.capricorn.geom.crypt
         public static void create()
         {
            KeyPair key =  KeyGenerator.GenerateKeyPair(KeyFormat.XML);
-           KeyPair key0 =  key.ToXMLKeyPair();
-           FileUtils.writeFile(System.IO.Directory.GetCurrentDirectory()+"\\public.txt",key0.PublicKey);
-           FileUtils.writeFile(System.IO.Directory.GetCurrentDirectory()+"\\private.txt",key0.PrivateKey);
-           KeyPair key1 = key.ToPEMKeyPair();
-           FileUtils.writeFile(System.IO.Directory.GetCurrentDirectory() + "\\private.php.key", key1.PrivateKey);
+           KeyPair xmlKey =  key.ToXMLKeyPair();
+           FileUtils.writeFile(System.IO.Directory.GetCurrentDirectory()+"\\public.txt",xmlKey.PublicKey);
+           FileUtils.writeFile(System.IO.Directory.GetCurrentDirectory()+"\\private.txt",xmlKey.PrivateKey);
+           KeyPair pemKey = key.ToPEMKeyPair();
+           FileUtils.writeFile(System.IO.Directory.GetCurrentDirectory() + "\\private.php.key", pemKey.PrivateKey);
         }
     }
 }
