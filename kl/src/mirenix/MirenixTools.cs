@@ -28,7 +28,7 @@ namespace mirenix
             this.InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MirenixTools_Load(object sender, EventArgs e)
         {
             DataConfig.formNum++;
             DataConfig.init(GetType().Assembly.Location);
@@ -439,7 +439,7 @@ namespace mirenix
             this.ZoomScaleRect = new System.Drawing.Rectangle(15, 15, 800, 450);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MirenixTools_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MirenixTools_FormClosed);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MirenixTools_Load);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);

@@ -745,7 +745,7 @@ public class SerialPanel : UIUserControl, ISendServer
         _js.setBoolean("addtime", _rich.needTime);
     }
 
-    private void uiCheckBox1_CheckedChanged(object sender, EventArgs e)
+    private void cbsendfile_CheckedChanged(object sender, EventArgs e)
     {
         if (cbsendfile.Checked)
         {
@@ -764,7 +764,7 @@ public class SerialPanel : UIUserControl, ISendServer
         }
     }
 
-    private void uiCheckBox2_CheckedChanged(object sender, EventArgs e)
+    private void cbRecvToFile_CheckedChanged(object sender, EventArgs e)
     {
         if (cbRecvToFile.Checked)
         {
@@ -1879,7 +1879,7 @@ public class SerialPanel : UIUserControl, ISendServer
         cbRecvToFile.TabIndex = 7;
         cbRecvToFile.Text = "接收到文件...";
         cbRecvToFile.ZoomScaleRect = new Rectangle(0, 0, 0, 0);
-        cbRecvToFile.CheckedChanged += uiCheckBox2_CheckedChanged;
+        cbRecvToFile.CheckedChanged += cbRecvToFile_CheckedChanged;
         // uiTextBox2
         uiTextBox2.Cursor = Cursors.IBeam;
         uiTextBox2.Font = new Font("微软雅黑", 10.5F);
@@ -1906,7 +1906,7 @@ public class SerialPanel : UIUserControl, ISendServer
         cbsendfile.TabIndex = 7;
         cbsendfile.Text = "发送文件...";
         cbsendfile.ZoomScaleRect = new Rectangle(0, 0, 0, 0);
-        cbsendfile.CheckedChanged += uiCheckBox1_CheckedChanged;
+        cbsendfile.CheckedChanged += cbsendfile_CheckedChanged;
         // uiTextBox1
         uiTextBox1.Cursor = Cursors.IBeam;
         uiTextBox1.Font = new Font("微软雅黑", 10.5F);

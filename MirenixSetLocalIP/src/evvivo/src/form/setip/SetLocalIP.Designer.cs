@@ -225,7 +225,7 @@ namespace evvivo.src.form.setip
             this.rbManIP.TabIndex = 13;
             this.rbManIP.Text = "使用下面的 IP 地址";
             this.rbManIP.ZoomScaleRect = new System.Drawing.Rectangle(0, 0, 0, 0);
-            this.rbManIP.CheckedChanged += new System.EventHandler(this.uiRadioButton1_CheckedChanged);
+            this.rbManIP.CheckedChanged += new System.EventHandler(this.rbManIP_CheckedChanged);
             // 
             // rbAutoDNS
             // 

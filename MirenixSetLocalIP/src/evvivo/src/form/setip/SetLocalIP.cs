@@ -62,7 +62,7 @@ namespace evvivo.src.form.setip
                 cbNetCard.SelectedIndex = 0;
         }
      
-        private void uiRadioButton1_CheckedChanged(object sender, EventArgs e)
+        private void rbManIP_CheckedChanged(object sender, EventArgs e)
         {
             if (rbManIP.Checked)
             {

@@ -57,7 +57,7 @@ namespace evvivo.src.form.setip
                 cbNetCard.SelectedIndex = 0;
         }
 
-        private void uiRadioButton1_CheckedChanged(object sender, EventArgs e)
+        private void rbManIP_CheckedChanged(object sender, EventArgs e)
         {
             if (rbManIP.Checked)
             {
@@ -515,7 +515,7 @@ namespace evvivo.src.form.setip
             this.rbManIP.TabIndex = 13;
             this.rbManIP.Text = "使用下面的 IP 地址";
             this.rbManIP.ZoomScaleRect = new System.Drawing.Rectangle(0, 0, 0, 0);
-            this.rbManIP.CheckedChanged += new System.EventHandler(this.uiRadioButton1_CheckedChanged);
+            this.rbManIP.CheckedChanged += new System.EventHandler(this.rbManIP_CheckedChanged);
             // 
             // rbAutoDNS
             // 
